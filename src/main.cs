@@ -42,11 +42,19 @@ namespace zalvebex
                 // The grammar file is deleted before the window closes. Because of this, each
                 // session starts with no phrase list until a speech page has loaded.
                 Web.Document.Cookie = null;
-                Application.Exit();
+                // Application.Exit raises FormClosing again, as ApplicationExitCall; Mono does not
+                // guard against that second call, so only the first one exits.
+                if (e.CloseReason != CloseReason.ApplicationExitCall)
+                {
+                    Application.Exit();
+                }
             }
             catch (Exception)
             {
-                Application.Exit();
+                if (e.CloseReason != CloseReason.ApplicationExitCall)
+                {
+                    Application.Exit();
+                }
             }
         }
 
