@@ -46,7 +46,6 @@ namespace System.Speech.Recognition
 
     public class RecognizedWordUnit
     {
-        public string Text { get; internal set; }
         public string Pronunciation { get; internal set; }
     }
 
@@ -123,7 +122,7 @@ namespace System.Speech.Recognition
         public AudioState AudioState { get; }
     }
 
-    public class SpeechRecognitionEngine : IDisposable
+    public class SpeechRecognitionEngine
     {
         private static readonly List<SpeechRecognitionEngine> recognizing = new List<SpeechRecognitionEngine>();
         private static Thread microphone;
@@ -186,11 +185,6 @@ namespace System.Speech.Recognition
             }
         }
 
-        public void Dispose()
-        {
-            RecognizeAsyncStop();
-        }
-
         private static void Listen()
         {
             string line;
@@ -240,7 +234,7 @@ namespace System.Speech.Recognition
             string phrase = phrases.FirstOrDefault(candidate => Split(candidate).Length == said.Length && Begins(Split(candidate), said, said.Length));
             if (phrase != null)
             {
-                RecognizedWordUnit[] words = Split(phrase).Select(word => new RecognizedWordUnit { Text = word, Pronunciation = System.Text.Encoding.UTF8.GetString(Espeak("-q --ipa", word)).Trim() }).ToArray();
+                RecognizedWordUnit[] words = Split(phrase).Select(word => new RecognizedWordUnit { Pronunciation = System.Text.Encoding.UTF8.GetString(Espeak("-q --ipa", word)).Trim() }).ToArray();
                 Raise(SpeechRecognized, new SpeechRecognizedEventArgs(new RecognitionResult(phrase, new RecognizedAudio(wave), words)));
             }
         }

@@ -33,6 +33,10 @@ namespace zalvebex.Tests
             Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.GetFullPath("asound.conf"));
             Console.SetIn(Microphone);
+            if (Directory.Exists("C:\\myaudio"))
+            {
+                Directory.Delete("C:\\myaudio", true);
+            }
             for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalSeconds < 10; Thread.Sleep(50))
             {
                 try
@@ -216,11 +220,11 @@ namespace zalvebex.Tests
             SpeechOn();
             site.Microphone.Say("how are you");
             Until(() => Element("RC_Speech") == "how are you");
+            Assert.Contains(Shown(), label => label.Text == "how are you");
             Assert.Equal("0", Element("goodok"));
             site.Microphone.Say("Good  Morning");
             Until(() => Element("goodok") == "1");
             Assert.Equal("good morning", Element("RC_Speech"));
-            Assert.Contains(Shown(), label => label.Text == "good morning");
         }
 
         [Fact]
@@ -240,6 +244,7 @@ namespace zalvebex.Tests
         public void SpeakingMovesTheLevelBar()
         {
             SpeechOn();
+            form.audiolevel.Value = 0;
             site.Microphone.Say("how are you");
             Until(() => form.audiolevel.Value > 0);
         }
@@ -261,8 +266,9 @@ namespace zalvebex.Tests
         [Fact]
         public void OptionsButtonSetsTheBrowserEmulation()
         {
+            var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
+            key.DeleteValue("zalvebex.exe", false);
             form.Button2.PerformClick();
-            var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION");
             Assert.Equal(9999, key.GetValue("zalvebex.exe"));
         }
 
