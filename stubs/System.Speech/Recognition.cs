@@ -157,14 +157,20 @@ namespace System.Speech.Recognition
 
         public void LoadGrammar(Grammar grammar)
         {
-            grammars.Add(grammar);
+            lock (grammars)
+            {
+                grammars.Add(grammar);
+            }
             grammar.Loaded = true;
         }
 
         public void UnloadAllGrammars()
         {
-            grammars.ForEach(grammar => grammar.Loaded = false);
-            grammars.Clear();
+            lock (grammars)
+            {
+                grammars.ForEach(grammar => grammar.Loaded = false);
+                grammars.Clear();
+            }
         }
 
         // Events are raised on the thread that started recognition, through its context.
@@ -220,7 +226,11 @@ namespace System.Speech.Recognition
         private void Hear(string line, byte[] wave)
         {
             string[] said = Split(line);
-            List<string> phrases = grammars.SelectMany(grammar => grammar.Phrases ?? new List<string> { string.Join(" ", said) }).ToList();
+            List<string> phrases;
+            lock (grammars)
+            {
+                phrases = grammars.SelectMany(grammar => grammar.Phrases ?? new List<string> { string.Join(" ", said) }).ToList();
+            }
             for (int count = 1; count <= said.Length; count++)
             {
                 string[] begun = phrases.Select(Split).FirstOrDefault(words => Begins(words, said, count));
