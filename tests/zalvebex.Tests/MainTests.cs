@@ -27,6 +27,7 @@ namespace zalvebex.Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             server = Process.Start(new ProcessStartInfo("python3", $"learnportal/server.py {port}") { UseShellExecute = false, RedirectStandardError = true });
+            // Its request log is read and dropped.
             server.ErrorDataReceived += (sender, e) => { };
             server.BeginErrorReadLine();
             Environment.SetEnvironmentVariable("http_proxy", $"http://127.0.0.1:{port}");
@@ -88,6 +89,7 @@ namespace zalvebex.Tests
         {
             if (!form.IsDisposed)
             {
+                // A page without speech stops the form's recognizer, which would hear the next test's lines.
                 Open("reading.html");
                 form.Close();
             }
