@@ -137,10 +137,8 @@ namespace zalvebex
             catch (Exception ex)
             {
                 speak_Hypothesize.Text = ex.Message;
-                // By this point RC may still be null, for example when the engine constructor
-                // threw. In that case this line throws from inside the catch and the error escapes
-                // the method.
-                RC.UnloadAllGrammars();
+                // RC is still null when the engine constructor threw.
+                RC?.UnloadAllGrammars();
                 RC = null;
             }
         }
@@ -162,9 +160,8 @@ namespace zalvebex
             {
                 SoundPlayer mysound;
 
-                // Enabled decides the branch. Because a disabled button raises no Click, in
-                // practice only the start branch runs.
-                if (but_enspeech.Enabled == true)
+                // A running recognizer decides the branch: the first click starts it, the next stops it.
+                if (RC == null)
                 {
                     //开启语音译读
                     englishspeech("dd", "Dynamic");
@@ -332,8 +329,10 @@ namespace zalvebex
                     string[] speechdata = worddate.Split('*');
                     // The grammar file is written here when the page loads, and it is only read
                     // again when speech is switched on. Switching on therefore listens for the
-                    // phrases of the most recently loaded speech page.
+                    // phrases of the most recently loaded speech page; a recognizer still running
+                    // for an earlier page is stopped, as the button's image shows.
                     writexml(speechdata);
+                    deletegramer();
                 }
                 else
                 {
@@ -344,8 +343,8 @@ namespace zalvebex
                         Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile("c:\\myaudio\\result.wav", Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.DeletePermanently, Microsoft.VisualBasic.FileIO.UICancelOption.DoNothing);
                         Butplay.Enabled = false;
                     }
-                    // deletegramer reads RC without a null check. It is called here on every
-                    // non-speech page, even when recognition was never started, so the exception
+                    // deletegramer reads RC without a null check. It is called here, and last on
+                    // speech pages, even when recognition was never started, so the exception
                     // it throws is swallowed by the empty catch.
                     deletegramer();
                 }
@@ -373,10 +372,11 @@ namespace zalvebex
                 {
                     Label2.Text = "数据进度";
                     // MaximumProgress can be larger than int, and checked throws in that case. The
-                    // step is set to the current progress, so PerformStep adds the current
-                    // progress onto the bar's existing value rather than setting it.
+                    // step is set to the current progress, and PerformStep moves the bar from 0 to
+                    // it, kept within the bar's range.
                     audiolevel.Maximum = checked((int)e.MaximumProgress);
                     audiolevel.Step = checked((int)e.CurrentProgress);
+                    audiolevel.Value = 0;
                     audiolevel.PerformStep();
                 }
             }
@@ -397,6 +397,7 @@ namespace zalvebex
                 // This writes a browser emulation value for "zalvebex.exe" under HKLM. It needs
                 // write access to HKLM; without it, the failure message is shown.
                 test.SetValue("zalvebex.exe", 9999, Microsoft.Win32.RegistryValueKind.DWord);
+                test.Close();
             }
             catch (Exception ex)
             {

@@ -104,6 +104,15 @@ namespace zalvebex.Tests
             }
         }
 
+        // Time for a line said to a recognizer that is no longer listening to be heard, were it.
+        private static void Pause()
+        {
+            for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalSeconds < 3; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
+        }
+
         private void Load(Action navigate)
         {
             bool completed = false;
@@ -201,11 +210,23 @@ namespace zalvebex.Tests
             Assert.False(File.Exists(Recording));
             Assert.False(form.Butplay.Enabled);
             site.Microphone.Say("good morning");
-            for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalSeconds < 3; Thread.Sleep(10))
-            {
-                Application.DoEvents();
-            }
+            Pause();
             Assert.False(File.Exists(Recording));
+        }
+
+        [Fact]
+        public void SpeechButtonStartsListeningForThisPageAndThenStops()
+        {
+            SpeechOn();
+            Open("travel.html");
+            form.but_enspeech.PerformClick();
+            site.Microphone.Say("where is the station");
+            Until(() => Element("goodok") == "1");
+            form.but_enspeech.PerformClick();
+            Assert.False(form.but_enspeech.Enabled);
+            site.Microphone.Say("where is the station");
+            Pause();
+            Assert.Equal("1", Element("goodok"));
         }
 
         [Fact]
@@ -268,10 +289,14 @@ namespace zalvebex.Tests
         [Fact]
         public void OptionsButtonSetsTheBrowserEmulation()
         {
-            var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
-            key.DeleteValue("zalvebex.exe", false);
+            const string emulation = "SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION";
+            // Under Mono a key opened before another handle to it closes no longer sees its values.
+            using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(emulation, true))
+            {
+                key.DeleteValue("zalvebex.exe", false);
+            }
             form.Button2.PerformClick();
-            Assert.Equal(9999, key.GetValue("zalvebex.exe"));
+            Assert.Equal(9999, Microsoft.Win32.Registry.LocalMachine.OpenSubKey(emulation).GetValue("zalvebex.exe"));
         }
 
         [Fact]
