@@ -231,7 +231,7 @@ namespace zalvebex
             Butplay.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             Butplay.Font = new System.Drawing.Font("宋体", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             Butplay.ForeColor = System.Drawing.Color.Maroon;
-            Butplay.Image = global::zalvebex.My.Resources.Resxuetu.VolumeHot;
+            Butplay.Image = global::zalvebex.My.Resources.Resources.VolumeHot;
             Butplay.Location = new System.Drawing.Point(300, 11);
             Butplay.Name = "Butplay";
             Butplay.Size = new System.Drawing.Size(38, 38);
@@ -248,7 +248,7 @@ namespace zalvebex
             but_enspeech.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             but_enspeech.Font = new System.Drawing.Font("宋体", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             but_enspeech.ForeColor = System.Drawing.Color.Maroon;
-            but_enspeech.Image = global::zalvebex.My.Resources.Resxuetu.disabled;
+            but_enspeech.Image = global::zalvebex.My.Resources.Resources.disabled;
             but_enspeech.Location = new System.Drawing.Point(252, 10);
             but_enspeech.Name = "but_enspeech";
             but_enspeech.Size = new System.Drawing.Size(38, 38);

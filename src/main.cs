@@ -165,17 +165,17 @@ namespace zalvebex
                 {
                     //开启语音译读
                     englishspeech("dd", "Dynamic");
-                    mysound = new SoundPlayer(My.Resources.Resxuetu.Speech_On);
+                    mysound = new SoundPlayer(My.Resources.Resources.Speech_On);
                     mysound.Play();
-                    but_enspeech.Image = My.Resources.Resxuetu.active;
+                    but_enspeech.Image = My.Resources.Resources.active;
                 }
                 else
                 {
                     but_enspeech.Enabled = false;
-                    SoundPlayer mysound2 = new SoundPlayer(My.Resources.Resxuetu.Speech_Off);
+                    SoundPlayer mysound2 = new SoundPlayer(My.Resources.Resources.Speech_Off);
                     mysound2.Play();
                     deletegramer();
-                    but_enspeech.Image = My.Resources.Resxuetu.disabled;
+                    but_enspeech.Image = My.Resources.Resources.disabled;
                 }
             }
             catch (Exception ex)
@@ -320,7 +320,7 @@ namespace zalvebex
                 if (Strings.Trim(qizhi) == "speech")
                 {
                     but_enspeech.Enabled = true;
-                    but_enspeech.Image = My.Resources.Resxuetu.enabled;
+                    but_enspeech.Image = My.Resources.Resources.enabled;
                     worddate = Web.Document.GetElementById("asrdata").InnerText;
 
                     // The page's "asrdata" text holds the phrases separated by '*'. Every piece,
@@ -337,7 +337,7 @@ namespace zalvebex
                 else
                 {
                     but_enspeech.Enabled = false;
-                    but_enspeech.Image = My.Resources.Resxuetu.disabled;
+                    but_enspeech.Image = My.Resources.Resources.disabled;
                     if (File.Exists("c:\\myaudio\\result.wav") == true)
                     {
                         Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile("c:\\myaudio\\result.wav", Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.DeletePermanently, Microsoft.VisualBasic.FileIO.UICancelOption.DoNothing);
@@ -412,7 +412,7 @@ namespace zalvebex
             {
                 // Butplay also has this handler attached, so a text change on either button plays
                 // the off sound.
-                SoundPlayer mysound = new SoundPlayer(My.Resources.Resxuetu.Speech_Off);
+                SoundPlayer mysound = new SoundPlayer(My.Resources.Resources.Speech_Off);
                 mysound.Play();
             }
             catch (Exception ex)

@@ -1,6 +1,6 @@
 namespace zalvebex.My.Resources
 {
-    // Strongly typed access to the images of My Project/Resources.resx.
+    // Strongly typed access to the images and sounds of My Project/Resources.resx.
     internal static class Resources
     {
         private static System.Resources.ResourceManager resourceMan;
@@ -23,5 +23,11 @@ namespace zalvebex.My.Resources
         internal static System.Drawing.Bitmap arrow_left => (System.Drawing.Bitmap)ResourceManager.GetObject("arrow_left");
         internal static System.Drawing.Bitmap home => (System.Drawing.Bitmap)ResourceManager.GetObject("home");
         internal static System.Drawing.Bitmap options => (System.Drawing.Bitmap)ResourceManager.GetObject("options");
+        internal static System.Drawing.Bitmap active => (System.Drawing.Bitmap)ResourceManager.GetObject("active");
+        internal static System.Drawing.Bitmap disabled => (System.Drawing.Bitmap)ResourceManager.GetObject("disabled");
+        internal static System.Drawing.Bitmap enabled => (System.Drawing.Bitmap)ResourceManager.GetObject("enabled");
+        internal static System.Drawing.Bitmap VolumeHot => (System.Drawing.Bitmap)ResourceManager.GetObject("VolumeHot");
+        internal static System.IO.UnmanagedMemoryStream Speech_On => ResourceManager.GetStream("Speech_On");
+        internal static System.IO.UnmanagedMemoryStream Speech_Off => ResourceManager.GetStream("Speech_Off");
     }
 }
