@@ -653,7 +653,7 @@ namespace zalvebex
             set
             {
                 EventHandler value_TextChanged = but_enspeech_TextChanged;
-                EventHandler value_Click = Button1_Click;
+                EventHandler value_Click = Butplay_Click;
                 if (_Butplay != null)
                 {
                     _Butplay.TextChanged -= value_TextChanged;

@@ -476,7 +476,7 @@ namespace zalvebex
         }
 
         //音频重放以判断录音是否成功
-        private void Button1_Click(object sender, EventArgs e)
+        private void Butplay_Click(object sender, EventArgs e)
         {
             try
             {
