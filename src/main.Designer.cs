@@ -423,19 +423,17 @@ namespace zalvebex
             [System.Diagnostics.DebuggerNonUserCode(), MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_TextChanged = but_enspeech_TextChanged;
-                EventHandler value_Click = but_enspeech_Click;
                 if (_but_enspeech != null)
                 {
-                    _but_enspeech.TextChanged -= value_TextChanged;
-                    _but_enspeech.Click -= value_Click;
+                    _but_enspeech.TextChanged -= but_enspeech_TextChanged;
+                    _but_enspeech.Click -= but_enspeech_Click;
                 }
 
                 _but_enspeech = value;
                 if (_but_enspeech != null)
                 {
-                    _but_enspeech.TextChanged += value_TextChanged;
-                    _but_enspeech.Click += value_Click;
+                    _but_enspeech.TextChanged += but_enspeech_TextChanged;
+                    _but_enspeech.Click += but_enspeech_Click;
                 }
             }
         }
@@ -652,19 +650,17 @@ namespace zalvebex
             [System.Diagnostics.DebuggerNonUserCode(), MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value_TextChanged = but_enspeech_TextChanged;
-                EventHandler value_Click = Butplay_Click;
                 if (_Butplay != null)
                 {
-                    _Butplay.TextChanged -= value_TextChanged;
-                    _Butplay.Click -= value_Click;
+                    _Butplay.TextChanged -= but_enspeech_TextChanged;
+                    _Butplay.Click -= Butplay_Click;
                 }
 
                 _Butplay = value;
                 if (_Butplay != null)
                 {
-                    _Butplay.TextChanged += value_TextChanged;
-                    _Butplay.Click += value_Click;
+                    _Butplay.TextChanged += but_enspeech_TextChanged;
+                    _Butplay.Click += Butplay_Click;
                 }
             }
         }
@@ -680,25 +676,21 @@ namespace zalvebex
             [System.Diagnostics.DebuggerNonUserCode(), MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler<System.Speech.Recognition.SpeechRecognizedEventArgs> value_SpeechRecognized = RC_SpeechRecognized;
-                EventHandler<System.Speech.Recognition.SpeechHypothesizedEventArgs> value_SpeechHypothesized = RC_SpeechHypothesized;
-                EventHandler<System.Speech.Recognition.AudioStateChangedEventArgs> value_AudioStateChanged = RC_AudioStateChanged;
-                EventHandler<System.Speech.Recognition.AudioLevelUpdatedEventArgs> value_AudioLevelUpdated = RC_AudioLevelUpdated;
                 if (_RC != null)
                 {
-                    _RC.SpeechRecognized -= value_SpeechRecognized;
-                    _RC.SpeechHypothesized -= value_SpeechHypothesized;
-                    _RC.AudioStateChanged -= value_AudioStateChanged;
-                    _RC.AudioLevelUpdated -= value_AudioLevelUpdated;
+                    _RC.SpeechRecognized -= RC_SpeechRecognized;
+                    _RC.SpeechHypothesized -= RC_SpeechHypothesized;
+                    _RC.AudioStateChanged -= RC_AudioStateChanged;
+                    _RC.AudioLevelUpdated -= RC_AudioLevelUpdated;
                 }
 
                 _RC = value;
                 if (_RC != null)
                 {
-                    _RC.SpeechRecognized += value_SpeechRecognized;
-                    _RC.SpeechHypothesized += value_SpeechHypothesized;
-                    _RC.AudioStateChanged += value_AudioStateChanged;
-                    _RC.AudioLevelUpdated += value_AudioLevelUpdated;
+                    _RC.SpeechRecognized += RC_SpeechRecognized;
+                    _RC.SpeechHypothesized += RC_SpeechHypothesized;
+                    _RC.AudioStateChanged += RC_AudioStateChanged;
+                    _RC.AudioLevelUpdated += RC_AudioLevelUpdated;
                 }
             }
         }

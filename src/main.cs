@@ -90,12 +90,10 @@ namespace zalvebex
                 {
                     case "Dynamic": //加载监听指定列表
                         {
-                            S.Recognition.SpeechRecognitionEngine temprec = RC;
                             // Both modes create their engine with this same recognizer id, so it
                             // must be installed for either mode to start.
                             RC = new S.Recognition.SpeechRecognitionEngine("MS-1033-80-DESK");
                             RC.SetInputToDefaultAudioDevice();
-                            temprec = null;
                             // This reads the grammar file that writexml produced for the current
                             // page. If no speech page has been loaded since the form closed, or
                             // since the file was deleted, the file is missing and the exception
@@ -115,11 +113,9 @@ namespace zalvebex
 
                     case "Dictate": //开启听写功能
                         {
-                            S.Recognition.SpeechRecognitionEngine temprec = RC;
                             RC = new S.Recognition.SpeechRecognitionEngine("MS-1033-80-DESK");
                             RC.SetInputToDefaultAudioDevice();
 
-                            temprec = null;
                             myGrammar2 = new S.Recognition.DictationGrammar();
                             RC.LoadGrammar(myGrammar2);
                             if (myGrammar2.Loaded == true)
@@ -146,11 +142,9 @@ namespace zalvebex
         //清除语法
         private void deletegramer()
         {
-            S.Recognition.SpeechRecognitionEngine temprec = RC;
-            temprec.RecognizeAsyncStop();
+            RC.RecognizeAsyncStop();
             RC.UnloadAllGrammars();
             RC = null;
-            temprec = null;
         }
 
         //启用本地语音识别功能
@@ -250,8 +244,7 @@ namespace zalvebex
                 speechpronunciation = "";
                 // Words.Count - 1 is the last index. For a result with no words this is -1, the
                 // loop does not run, and the pronunciation stays empty.
-                int num2 = checked(e.Result.Words.Count - 1);
-                for (int i = 0; i <= num2; i++)
+                for (int i = 0; i <= e.Result.Words.Count - 1; i++)
                 {
                     speechpronunciation = speechpronunciation + e.Result.Words[i].Pronunciation + " ";
                 }
