@@ -226,10 +226,10 @@ namespace zalvebex
             {
                 // FileMode.Create overwrites the previous recording. Only the latest recognized
                 // phrase is kept for replay.
-                FileStream MemStr = new FileStream("c:\\myaudio\\result.wav", FileMode.Create);
-                e.Result.Audio.WriteToWaveStream(MemStr);
-                MemStr.Flush();
-                MemStr.Close();
+                FileStream FileStr = new FileStream("c:\\myaudio\\result.wav", FileMode.Create);
+                e.Result.Audio.WriteToWaveStream(FileStr);
+                FileStr.Flush();
+                FileStr.Close();
                 if (File.Exists("c:\\myaudio\\result.wav") == true)
                 {
                     Butplay.Enabled = true;
@@ -306,7 +306,7 @@ namespace zalvebex
             {
                 string qizhi = Web.Document.GetElementById("asr").InnerText;
                 countfen = 0;
-                string worddate;
+                string worddata;
                 // Only pages whose "asr" element contains "speech" turn on speaking practice. If
                 // the element is missing, InnerText throws, and the empty catch leaves the buttons
                 // as they were.
@@ -314,12 +314,12 @@ namespace zalvebex
                 {
                     but_enspeech.Enabled = true;
                     but_enspeech.Image = My.Resources.Resources.enabled;
-                    worddate = Web.Document.GetElementById("asrdata").InnerText;
+                    worddata = Web.Document.GetElementById("asrdata").InnerText;
 
                     // The page's "asrdata" text holds the phrases separated by '*'. Every piece,
                     // empty ones included, becomes one grammar item, so "a*b" gives two items and
                     // "a*b*" gives three, the last being empty.
-                    string[] speechdata = worddate.Split('*');
+                    string[] speechdata = worddata.Split('*');
                     // The grammar file is written here when the page loads, and it is only read
                     // again when speech is switched on. Switching on therefore listens for the
                     // phrases of the most recently loaded speech page; a recognizer still running
@@ -386,11 +386,11 @@ namespace zalvebex
             try
             {
                 Microsoft.Win32.RegistryKey register = Microsoft.Win32.Registry.LocalMachine;
-                Microsoft.Win32.RegistryKey test = register.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
+                Microsoft.Win32.RegistryKey emulationkey = register.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
                 // This writes a browser emulation value for "zalvebex.exe" under HKLM. It needs
                 // write access to HKLM; without it, the failure message is shown.
-                test.SetValue("zalvebex.exe", 9999, Microsoft.Win32.RegistryValueKind.DWord);
-                test.Close();
+                emulationkey.SetValue("zalvebex.exe", 9999, Microsoft.Win32.RegistryValueKind.DWord);
+                emulationkey.Close();
             }
             catch (Exception ex)
             {
